@@ -31,7 +31,7 @@ public class SignInTests
     [Fact]
     public void SignedOutVisitorIsSentToSignIn()
     {
-        var page = new Site(signIn: false).Get(Site.Admin + "template.aspx");
+        var page = new Site(signIn: false).Get(Site.Admin + "products.aspx");
         Assert.StartsWith("<script language=javascript>window.top.location.href='../login.aspx';</script>", page);
     }
 }

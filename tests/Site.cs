@@ -39,11 +39,8 @@ public class Site
     public string Post(string path, (string name, string file)[] files, params (string name, string value)[] fields)
     {
         var form = FormFields(Page);
-        foreach (var (name, value) in fields)
-        {
-            form.RemoveAll(f => f.Key == name);
-            if (value != null) form.Add(new KeyValuePair<string, string>(name, value));
-        }
+        form.RemoveAll(f => fields.Any(g => g.name == f.Key));
+        form.AddRange(fields.Where(f => f.value != null).Select(f => new KeyValuePair<string, string>(f.name, f.value)));
         HttpContent content = new FormUrlEncodedContent(form);
         if (files != null)
         {
@@ -55,6 +52,16 @@ public class Site
         var answer = http.PostAsync(path, content).Result;
         return Page = answer.Content.ReadAsStringAsync().Result;
     }
+
+    // The grid row (<tr>…</tr>) of the page last read that holds the text.
+    public string Row(string text) =>
+        Regex.Matches(Page, @"<tr\b(?:(?!<tr\b).)*?</tr>", RegexOptions.Singleline).Select(m => m.Value).FirstOrDefault(r => r.Contains(text));
+
+    // The name of the input in that row whose name ends in id ("GridView1$ctl03$CheckBox1").
+    public string Input(string text, string id) => Regex.Match(Row(text), @"name=""([^""]*\$" + id + @")""").Groups[1].Value;
+
+    // The postback argument of a row's command link ("Delete$1").
+    public string Command(string text, string command) => Regex.Match(Row(text), "(" + command + @"\$\d+)").Groups[1].Value;
 
     static List<KeyValuePair<string, string>> FormFields(string page)
     {

@@ -6,8 +6,8 @@
     <title>产品模板</title>
 </head>
 <body>
-    <div id="cn" runat="server" style="display:none"><h3>中文产品模板</h3></div>
-    <div id="en" runat="server" style="display:none"><h3>English product template</h3></div>
-    <div id="other" runat="server" style="display:none"><h3>日本語製品テンプレート</h3></div>
+    <asp:Panel ID="cn" runat="server" style="display:none"><h3>中文产品模板</h3></asp:Panel>
+    <asp:Panel ID="en" runat="server" style="display:none"><h3>English product template</h3></asp:Panel>
+    <asp:Panel ID="other" runat="server" style="display:none"><h3>日本語製品テンプレート</h3></asp:Panel>
 </body>
 </html>
