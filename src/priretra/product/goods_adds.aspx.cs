@@ -62,13 +62,12 @@ public partial class priretra_product_goods_adds : System.Web.UI.Page
                 myFile.Delete();
             }
             Response.Write("<script language=javascript>alert('导入成功！');location.href='kucun.aspx';</script>");
-            Response.End();
         }
         catch
         {
             Response.Write("<script language=javascript>alert('导入失败！');location.href='kucun.aspx';</script>");
-            Response.End();
         }
+        Response.End();
 
     }
     protected void LinkButton1_Click(object sender, EventArgs e)
