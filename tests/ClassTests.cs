@@ -40,7 +40,7 @@ public class ClassTests
     {
         Site.Sql("delete from DB_Productclass where classid between 50 and 59; delete from DB_Product where typeid between 50 and 59;" +
             "insert into DB_Productclass (classid,parentid,classname,classnameen,amount,system) values (50,0,'电器','Appliance',2,0),(51,50,'冰箱','Fridge',1,0),(52,51,'小冰箱','Mini fridge',0,0),(53,50,'空调','Air',0,0),(54,0,'系统类','System',0,1);" +
-            "insert into DB_Product (productname,typeid) values ('冰箱一号',52),('空调一号',53)");
+            "delete from DB_Product where typeid=0; insert into DB_Product (productname,typeid) values ('冰箱一号',52),('空调一号',53),('未分类',0)");
         var site = new Site();
         var page = site.Get(Site.Admin + "proclass.aspx");
         Assert.Contains("name='chk' value=52", page);
@@ -57,6 +57,6 @@ public class ClassTests
         Assert.Contains("alert('删除成功!')", site.Page);
         Assert.Equal("50,53,54", Site.Sql("select group_concat(classid) from DB_Productclass where classid between 50 and 59"));
         Assert.Equal("1", Amount("50"));
-        Assert.Equal("空调一号", Site.Sql("select group_concat(productname) from DB_Product where typeid between 50 and 59"));
+        Assert.Equal("空调一号,未分类", Site.Sql("select group_concat(productname) from DB_Product where typeid between 50 and 59 or typeid=0"));
     }
 }

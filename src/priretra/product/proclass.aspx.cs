@@ -145,7 +145,7 @@ public partial class proclass : System.Web.UI.Page
             string[] appid;
             string sqltext;
             appid = strtemp.Split(',');
-            string pid = "0";
+            string pid = "-1";
             //嵌套次数等于你要插入的字符串的大小数组的长度
             for (int i = 0; i <= appid.Length - 1; i++)
             {
