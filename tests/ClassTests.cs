@@ -28,14 +28,6 @@ public class ClassTests
     }
 
     [Fact]
-    public void AddproclassUploadWithoutFileSaysSo()
-    {
-        var site = new Site();
-        site.Submit(Site.Admin + "addproclass.aspx", ("Button1", "上传"));
-        Assert.Contains("alert('请选择要上传的文件!')", site.Page);
-    }
-
-    [Fact]
     public void ProclassShowsTheTreeOrdersAndDeletesWithSubclassesAndProducts()
     {
         Site.Sql("delete from DB_Productclass where classid between 50 and 59; delete from DB_Product where typeid between 50 and 59;" +

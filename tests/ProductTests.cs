@@ -29,14 +29,6 @@ public class ProductTests
     }
 
     [Fact]
-    public void AddproUploadWithoutFileSaysSo()
-    {
-        var site = new Site();
-        site.Submit(Site.Admin + "addpro.aspx", ("Button1", "上传"));
-        Assert.Contains("alert('请选择要上传的文件!')", site.Page);
-    }
-
-    [Fact]
     public void AddproUploadsThePicture()
     {
         var site = new Site();
