@@ -45,7 +45,7 @@ public class ClassTests
         Assert.Equal("8|0", Site.Sql("select group_concat(classorder,'|') from DB_Productclass where classid in (51,53)"));
 
         site.Get(Site.Admin + "proclass.aspx");
-        site.Post(Site.Admin + "proclass.aspx", null, ("chk", "51"), ("Button1", "删除所选"));
+        site.Post(Site.Admin + "proclass.aspx", null, ("chk", "0"), ("chk", "51"), ("Button1", "删除所选"));
         Assert.Contains("alert('删除成功!')", site.Page);
         Assert.Equal("50,53,54", Site.Sql("select group_concat(classid) from DB_Productclass where classid between 50 and 59"));
         Assert.Equal("1", Amount("50"));

@@ -15,9 +15,9 @@ public class re
     //ids加上该类别和它所有下级类别的编号, 以逗号分开; 0 不是类别
     public static string returntype(string ids, string classid)
     {
-        ids = ids + "," + classid;
         if (classid != "0")
         {
+            ids = ids + "," + classid;
             foreach (DataRow dr in access.GreatDs("select classid from DB_Productclass where parentid=" + classid).Tables[0].Rows)
             {
                 ids = returntype(ids, dr["classid"].ToString());
