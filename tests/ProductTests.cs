@@ -5,8 +5,6 @@ public class ProductTests
 {
     static readonly (string, string)[] Save = { ("ImageButton1.x", "5"), ("ImageButton1.y", "5") };
 
-    static string Id(string table, string key, string where) => Site.Sql($"select {key} from {table} where {where}");
-
     [Fact]
     public void AddproInsertsThenEditsTheEnglishFields()
     {
@@ -15,7 +13,7 @@ public class ProductTests
         site.Submit(Site.Admin + "addpro.aspx", Save.Concat(new[] { ("typeid", "30"), ("txtCn", "新增产品"), ("txtEn", "New product"), ("txtCode", "X-1"),
             ("FCKeditor1", "<p>它的'介绍'</p>"), ("txtOrder", "第三"), ("txtPrice", "12.5"), ("CheckBox2", "on") }).ToArray());
         Assert.Contains("alert('产品信息添加成功')", site.Page);
-        string pid = Id("DB_Product", "productid", "productname='新增产品'");
+        string pid = Site.Sql("select productid from DB_Product where productname='新增产品'");
         Assert.Equal("30|X-1|<p>它的'介绍'</p>|0|12.5|1|1|0", Site.Sql($"select typeid,productcode,productcontent,productorder,price,visible,isnew,ishot from DB_Product where productid={pid}"));
 
         Site.Sql($"update DB_Product set isnewcn=1,isnewen=1 where productid={pid}");
