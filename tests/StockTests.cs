@@ -54,6 +54,10 @@ public class StockTests
             (site.Input("P106", "CheckBox1"), "on"), (site.Input("P106", "TextBox1"), "30"), ("Button1", "更新排序"));
         Assert.Contains("alert('排序更新成功!')", site.Page);
         Assert.Equal("0|30", Site.Sql("select group_concat(kuorder,'|') from (select kuorder from DB_Ku where parts in ('P105','P106') order by parts)"));
+        Assert.Contains("Sort$kuorder", site.Get(Site.Admin + "kucun.aspx"));
+        site.Post(Site.Admin + "kucun.aspx", null, ("__EVENTTARGET", "GridView1"), ("__EVENTARGUMENT", "Sort$kuorder"));
+        Assert.True(site.Page.IndexOf("<td>P105</td>") < site.Page.IndexOf("<td>P101</td>"));
+        Assert.DoesNotContain("<td>P106</td>", site.Page);
 
         string id = Site.Sql("select kuid from DB_Ku where parts='P107'");
         Assert.Contains("value=\"P107\"", site.Get(Site.Admin + $"kucunedit.aspx?kuid={id}"));
@@ -75,6 +79,9 @@ public class StockTests
         var site = new Site();
         var page = site.Get(Site.Admin + "kurequire.aspx");
         Assert.True(page.IndexOf("BC547") < page.IndexOf("BAV99"));
+        Assert.Contains("Sort$updatetime", page);
+        site.Post(Site.Admin + "kurequire.aspx", null, ("__EVENTTARGET", "GridView1"), ("__EVENTARGUMENT", "Sort$updatetime"));
+        Assert.True(site.Page.IndexOf("BC547") < site.Page.IndexOf("BAV99"));
         Assert.Contains("href=\"kurequiredit.aspx?kusearchid=1\"", page);
 
         page = site.Get(Site.Admin + "kurequiredit.aspx?kusearchid=1");

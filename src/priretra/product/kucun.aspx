@@ -10,7 +10,7 @@
     <form id="form1" runat="server">
         <h3>库存列表 <a href="goods_adds.aspx">导入库存</a></h3>
         <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" DataKeyNames="kuid" AllowPaging="True" PageSize="20"
-            PagerSettings-Visible="False" OnRowDataBound="GridView1_RowDataBound">
+            PagerSettings-Visible="False" OnRowDataBound="GridView1_RowDataBound" AllowSorting="True" OnSorting="GridView1_Sorting">
             <Columns>
                 <asp:TemplateField>
                     <HeaderTemplate><asp:CheckBox ID="CheckBox1" runat="server" /></HeaderTemplate>
@@ -21,7 +21,7 @@
                 <asp:BoundField DataField="dc" HeaderText="批号" />
                 <asp:BoundField DataField="qty" HeaderText="数量" />
                 <asp:BoundField DataField="packaging" HeaderText="封装" />
-                <asp:TemplateField HeaderText="排序">
+                <asp:TemplateField SortExpression="kuorder" HeaderText="排序">
                     <ItemTemplate><asp:TextBox ID="TextBox1" runat="server" Text='<%# Eval("kuorder") %>' Width="40"></asp:TextBox></ItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="修改">

@@ -10,7 +10,7 @@
     <form id="form1" runat="server">
         <h3>库存询价</h3>
         <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" DataKeyNames="kusearchid" AllowPaging="True" PageSize="20"
-            PagerSettings-Visible="False" OnRowDataBound="GridView1_RowDataBound">
+            PagerSettings-Visible="False" OnRowDataBound="GridView1_RowDataBound" AllowSorting="True" OnSorting="GridView1_Sorting">
             <Columns>
                 <asp:TemplateField>
                     <HeaderTemplate><asp:CheckBox ID="CheckBox1" runat="server" /></HeaderTemplate>
@@ -21,7 +21,7 @@
                 <asp:BoundField DataField="num" HeaderText="数量" />
                 <asp:BoundField DataField="company" HeaderText="公司" />
                 <asp:BoundField DataField="linkman" HeaderText="联系人" />
-                <asp:BoundField DataField="updatetime" HeaderText="询价时间" />
+                <asp:BoundField DataField="updatetime" SortExpression="updatetime" HeaderText="询价时间" />
                 <asp:BoundField DataField="state" HeaderText="状态" />
                 <asp:TemplateField HeaderText="处理">
                     <ItemTemplate><asp:HyperLink ID="HyperLink1" runat="server" NavigateUrl='<%# "kurequiredit.aspx?kusearchid=" + Eval("kusearchid") %>' Text="处理"></asp:HyperLink></ItemTemplate>
