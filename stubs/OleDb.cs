@@ -3,6 +3,7 @@
 // is the database file, opened with Mono.Data.Sqlite. Only the members that the site calls.
 // The types are in the global namespace so that they win over System.Data.OleDb's.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -43,10 +44,20 @@ public class OleDbConnection
     }
 }
 
+// The values for the statement's ? marks, in order (Jet's parameters go by position, not by name).
+public class OleDbParameterCollection : List<object>
+{
+    public void AddWithValue(string name, object value)
+    {
+        Add(value);
+    }
+}
+
 public class OleDbCommand
 {
     private readonly string sql;
     private readonly OleDbConnection connection;
+    public readonly OleDbParameterCollection Parameters = new OleDbParameterCollection();
 
     public OleDbCommand(string sql, OleDbConnection connection)
     {
@@ -65,11 +76,13 @@ public class OleDbDataAdapter
 {
     private readonly string sql;
     private readonly OleDbConnection connection;
+    public readonly OleDbCommand SelectCommand;
 
     public OleDbDataAdapter(string sql, OleDbConnection connection)
     {
         this.sql = sql;
         this.connection = connection;
+        SelectCommand = new OleDbCommand(sql, connection);
     }
 
     public int Fill(DataSet dataSet)
@@ -91,7 +104,10 @@ public class OleDbDataAdapter
         string text = Regex.Replace(sql, @"^\s*select\s+top\s+(\d+)\s+(.*)$", "select $2 limit $1",
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
         DataTable table = new DataTable();
-        using (SqliteCommand command = new SqliteCommand(text, connection.Sqlite))
+        SqliteCommand command = new SqliteCommand(text, connection.Sqlite);
+        foreach (object value in SelectCommand.Parameters)
+            command.Parameters.Add(new SqliteParameter { Value = value });
+        using (command)
         using (SqliteDataReader reader = command.ExecuteReader())
         {
             // Jet's AutoNumber and Long Integer are 32-bit.

@@ -25,9 +25,12 @@ public class PictureTests
         Assert.Contains("alert('产品相关图片修改成功')", site.Page);
         Assert.Equal("正面大图", Site.Sql($"select xgname from DB_Productxg where xgid={front}"));
 
+        string back = Site.Sql("select xgid from DB_Productxg where xgname='背面'");
+        site.Get(Site.Admin + $"proxg.aspx?xgid={back}");
+        site.Post(Site.Admin + $"proxg.aspx?xgid={back}", null, ("__EVENTTARGET", "GridView1"), ("__EVENTARGUMENT", site.Command("背面", "Delete")));
+        Assert.Null(site.Row("背面"));
+        Assert.NotNull(site.Row("正面大图"));
         site.Get(Site.Admin + "proxg.aspx?pid=730");
-        site.Post(Site.Admin + "proxg.aspx?pid=730", null, ("__EVENTTARGET", "GridView1"), ("__EVENTARGUMENT", site.Command("背面", "Delete")));
-        Assert.DoesNotContain("背面", site.Page);
         site.Post(Site.Admin + "proxg.aspx?pid=730", null, (site.Input("正面大图", "CheckBox1"), "on"), ("Button1", "删除所选"));
         Assert.Contains("alert('删除成功!');window.location.href='proxg.aspx?pid=730'", site.Page);
         Assert.Equal("0", Site.Sql("select count(*) from DB_Productxg"));

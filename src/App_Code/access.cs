@@ -15,13 +15,18 @@ public class access
         return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(HttpRuntime.AppDomainAppPath, ConfigurationManager.AppSettings["database"]);
     }
 
-    public static DataSet GreatDs(string sql)
+    //values: 依次填入 sql 中的 ? 参数
+    public static DataSet GreatDs(string sql, params object[] values)
     {
         OleDbConnection conn = new OleDbConnection(constr());
         conn.Open();
         try
         {
             OleDbDataAdapter da = new OleDbDataAdapter(sql, conn);
+            foreach (object value in values)
+            {
+                da.SelectCommand.Parameters.AddWithValue("?", value);
+            }
             DataSet ds = new DataSet();
             da.Fill(ds);
             return ds;

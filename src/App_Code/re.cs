@@ -17,8 +17,9 @@ public class re
     {
         if (classid != "0")
         {
-            ids = ids + "," + classid;
-            foreach (DataRow dr in access.GreatDs("select classid from DB_Productclass where parentid=" + classid).Tables[0].Rows)
+            int id = Convert.ToInt32(classid);
+            ids = ids + "," + id;
+            foreach (DataRow dr in access.GreatDs("select classid from DB_Productclass where parentid=?", id).Tables[0].Rows)
             {
                 ids = returntype(ids, dr["classid"].ToString());
             }

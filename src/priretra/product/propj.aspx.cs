@@ -88,12 +88,12 @@ public partial class priretra_product_propj : System.Web.UI.Page
                     }
                     if (e.Row.Cells[1].Text.ToString() != "游客")
                     {
-                        sqlstr = "select memberid,memberlogin from DB_Member where memberlogin='" + e.Row.Cells[1].Text + "'";
-                        bt = access.GreatDs(sqlstr).Tables[0];
+                        sqlstr = "select memberid,memberlogin from DB_Member where memberlogin=?";
+                        bt = access.GreatDs(sqlstr, Server.HtmlDecode(e.Row.Cells[1].Text)).Tables[0];
                         if (bt.Rows.Count > 0)
                         {
                             e.Row.Cells[1].Text = "<a href=addmember.aspx?mid=" + bt.Rows[0]["memberid"].ToString() + ">"
-                                + bt.Rows[0]["memberlogin"].ToString() + "</a>";
+                                + Server.HtmlEncode(bt.Rows[0]["memberlogin"].ToString()) + "</a>";
                         }
                     }
                 }

@@ -37,10 +37,13 @@ public partial class priretra_product_proxg : System.Web.UI.Page
             sqlstr = "select top 1 * from DB_Productxg where xgid=" + Convert.ToInt32(Request.QueryString["xgid"]);
             DataTable dr = new DataTable();
             dr = access.GreatDs(sqlstr).Tables[0];
-            xgname.Text = dr.Rows[0]["xgname"].ToString();
-            smallpic.Text = dr.Rows[0]["smallpic"].ToString();
-            pid.Text = dr.Rows[0]["productid"].ToString();
-            sqlstr = "select * from DB_Productxg where productid=" + dr.Rows[0]["productid"].ToString() + "";
+            if (dr.Rows.Count > 0)
+            {
+                xgname.Text = dr.Rows[0]["xgname"].ToString();
+                smallpic.Text = dr.Rows[0]["smallpic"].ToString();
+                pid.Text = dr.Rows[0]["productid"].ToString();
+            }
+            sqlstr = "select * from DB_Productxg where productid=" + Convert.ToInt32(pid.Text == "" ? "0" : pid.Text) + "";
         }
         else
         {
