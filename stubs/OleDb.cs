@@ -67,8 +67,17 @@ public class OleDbCommand
 
     public int ExecuteNonQuery()
     {
-        using (SqliteCommand command = new SqliteCommand(sql, connection.Sqlite))
+        using (SqliteCommand command = ToSqlite(sql))
             return command.ExecuteNonQuery();
+    }
+
+    // The statement as SQLite runs it, with the parameters' values bound in order.
+    internal SqliteCommand ToSqlite(string text)
+    {
+        SqliteCommand command = new SqliteCommand(text, connection.Sqlite);
+        foreach (object value in Parameters)
+            command.Parameters.Add(new SqliteParameter { Value = value });
+        return command;
     }
 }
 
@@ -104,10 +113,7 @@ public class OleDbDataAdapter
         string text = Regex.Replace(sql, @"^\s*select\s+top\s+(\d+)\s+(.*)$", "select $2 limit $1",
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
         DataTable table = new DataTable();
-        SqliteCommand command = new SqliteCommand(text, connection.Sqlite);
-        foreach (object value in SelectCommand.Parameters)
-            command.Parameters.Add(new SqliteParameter { Value = value });
-        using (command)
+        using (SqliteCommand command = SelectCommand.ToSqlite(text))
         using (SqliteDataReader reader = command.ExecuteReader())
         {
             // Jet's AutoNumber and Long Integer are 32-bit.
