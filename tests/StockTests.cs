@@ -20,11 +20,10 @@ public class StockTests
     public void GoodsAddsRefusesWhatIsNotAWorkbook()
     {
         var site = new Site();
-        site.Submit(Site.Admin + "goods_adds.aspx", new[] { ("file1", Path.Combine(Site.Root, "priretra", "product", "Book.csv")) }, ("Button1", "导 入"));
-        Assert.Contains("alert('导入失败！')", site.Page);
         var files = Directory.GetFiles(Site.Root).Length;
-        site.Submit(Site.Admin + "goods_adds.aspx", new[] { ("file1", Path.Combine(Site.Root, "priretra", "index.aspx")) }, ("Button1", "导 入"));
+        site.Submit(Site.Admin + "goods_adds.aspx", new[] { ("file1", Path.Combine(Site.Root, "priretra", "product", "Book.csv")) }, ("Button1", "导 入"));
         Assert.Contains("alert('只能上传图片或Excel文件!')", site.Page);
+        Assert.Contains("alert('导入失败！')", site.Page);
         Assert.Equal(files, Directory.GetFiles(Site.Root).Length);
         site.Submit(Site.Admin + "goods_adds.aspx", ("Button1", "导 入"));
         Assert.Contains("alert('请选择要上传的文件!')", site.Page);
