@@ -143,26 +143,26 @@ public partial class addproclass : System.Web.UI.Page
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
-        string newprojuect;
+        string parentid;
         if (typeid.SelectedItem.Value.ToString() != "0" && typecn.Style.Value.ToString() == "")
         {
-            newprojuect = typeid.SelectedItem.Value.ToString();
+            parentid = typeid.SelectedItem.Value.ToString();
         }
         else if (typeiden.SelectedItem.Value.ToString() != "0" && typeen.Style.Value.ToString() == "")
         {
-            newprojuect = typeiden.SelectedItem.Value.ToString();
+            parentid = typeiden.SelectedItem.Value.ToString();
         }
         else if (typeidother.SelectedItem.Value.ToString() != "0" && typeother.Style.Value.ToString() == "")
         {
-            newprojuect = typeidother.SelectedItem.Value.ToString();
+            parentid = typeidother.SelectedItem.Value.ToString();
         }
         else
         {
-            newprojuect = "0";
+            parentid = "0";
         }
 
         string sqlt;
-        if (newprojuect.ToString() != "0")
+        if (parentid != "0")
         {
             if (Request.QueryString["cid"] != null)
             {
@@ -170,10 +170,10 @@ public partial class addproclass : System.Web.UI.Page
                 ssql = "select top 1 * from DB_Productclass where classid=" + Convert.ToInt32(Request.QueryString["cid"]);
                 DataTable sdt = new DataTable();
                 sdt = access.GreatDs(ssql).Tables[0];
-                if (sdt.Rows[0]["parentid"].ToString() != newprojuect.ToString())
+                if (sdt.Rows[0]["parentid"].ToString() != parentid)
                 {
 
-                    sqlt = "update DB_Productclass set amount=amount+1 where classid=" + newprojuect.ToString() + "";
+                    sqlt = "update DB_Productclass set amount=amount+1 where classid=" + parentid + "";
                     access.DoSql(sqlt);
                     sqlt = "update DB_Productclass set amount=amount-1 where classid=" + sdt.Rows[0]["parentid"].ToString() + "";
                     access.DoSql(sqlt);
@@ -181,20 +181,20 @@ public partial class addproclass : System.Web.UI.Page
             }
             else
             {
-                sqlt = "update DB_Productclass set amount=amount+1 where classid=" + newprojuect.ToString() + "";
+                sqlt = "update DB_Productclass set amount=amount+1 where classid=" + parentid + "";
                 access.DoSql(sqlt);
             }
         }
         if (Request.QueryString["cid"] != null)
         {
-            sqlt = "update DB_Productclass set parentid=" + newprojuect.ToString() + ",classname='" + re.replace(txtCn.Text) + "',classorder=" + Convert.ToInt32(re.replace(classOrder.Text)) + ",visible=" + CheckBox1.Checked + ",classcontent='" + FCKeditor1.Value.Replace("'", "''") + "',classnameen='" + re.replace(txtEn.Text) + "',classnameother='" + re.replace(txtOther.Text) + "',classcontenten='" + FCKeditor3.Value.Replace("'", "''") + "',classcontentother='" + FCKeditor4.Value.Replace("'", "''") + "',classpic='" + re.replace(classpic.Text) + "' where classid=" + Convert.ToInt32(Request.QueryString["cid"]) + "";
+            sqlt = "update DB_Productclass set parentid=" + parentid + ",classname='" + re.replace(txtCn.Text) + "',classorder=" + Convert.ToInt32(re.replace(classOrder.Text)) + ",visible=" + CheckBox1.Checked + ",classcontent='" + FCKeditor1.Value.Replace("'", "''") + "',classnameen='" + re.replace(txtEn.Text) + "',classnameother='" + re.replace(txtOther.Text) + "',classcontenten='" + FCKeditor3.Value.Replace("'", "''") + "',classcontentother='" + FCKeditor4.Value.Replace("'", "''") + "',classpic='" + re.replace(classpic.Text) + "' where classid=" + Convert.ToInt32(Request.QueryString["cid"]) + "";
             access.DoSql(sqlt);
             Response.Write("<script language='javascript'>alert('产品类别修改成功');window.location.href='proclass.aspx';</script>");
             Response.End();
         }
         else
         {
-            sqlt = "insert into DB_Productclass (parentid,classname,classorder,visible,classcontent,classnameen,classnameother,classcontenten,classcontentother,classpic) values (" + newprojuect.ToString() + ",'" + re.replace(txtCn.Text) + "'," + Convert.ToInt32(re.replace(classOrder.Text)) + "," + CheckBox1.Checked + ",'" + FCKeditor1.Value.Replace("'", "''") + "','" + re.replace(txtEn.Text) + "','" + re.replace(txtOther.Text) + "','" + FCKeditor3.Value.Replace("'", "''") + "','" + FCKeditor4.Value.Replace("'", "''") + "','" + re.replace(classpic.Text) + "')";
+            sqlt = "insert into DB_Productclass (parentid,classname,classorder,visible,classcontent,classnameen,classnameother,classcontenten,classcontentother,classpic) values (" + parentid + ",'" + re.replace(txtCn.Text) + "'," + Convert.ToInt32(re.replace(classOrder.Text)) + "," + CheckBox1.Checked + ",'" + FCKeditor1.Value.Replace("'", "''") + "','" + re.replace(txtEn.Text) + "','" + re.replace(txtOther.Text) + "','" + FCKeditor3.Value.Replace("'", "''") + "','" + FCKeditor4.Value.Replace("'", "''") + "','" + re.replace(classpic.Text) + "')";
             access.DoSql(sqlt);
             Response.Write("<script language='javascript'>alert('产品类别添加成功');window.location.href='proclass.aspx';</script>");
             Response.End();
