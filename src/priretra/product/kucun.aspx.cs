@@ -91,7 +91,6 @@ public partial class priretra_product_kucun : System.Web.UI.Page
         {
             CheckBox ItemSelect = new CheckBox();
             ItemSelect = (CheckBox)e.Row.FindControl("CheckBox1");
-            HyperLink ContacrUrl = (HyperLink)e.Row.FindControl("HyperLink1");
             if (ItemSelect != null)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)

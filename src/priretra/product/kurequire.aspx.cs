@@ -92,8 +92,6 @@ public partial class priretra_product_kurequire : System.Web.UI.Page
         {
             CheckBox chb = new CheckBox();
             chb = (CheckBox)e.Row.FindControl("CheckBox1");
-            HyperLink url = new HyperLink();
-            url = (HyperLink)e.Row.FindControl("HyperLink1");
             if (chb != null)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
