@@ -62,8 +62,7 @@ public partial class priretra_addpro : System.Web.UI.Page
     private void upbind()
     {
         string sql = "select top 1 * from DB_Product where productid=" + ToNumber(Request.QueryString["pid"]);
-        System.Data.DataTable dt = new System.Data.DataTable();
-        dt = access.GreatDs(sql).Tables[0];
+        System.Data.DataTable dt = access.GreatDs(sql).Tables[0];
         typeid.SelectedValue = dt.Rows[0]["typeid"].ToString();
         typeiden.SelectedValue = dt.Rows[0]["typeid"].ToString();
         typeidother.SelectedValue = dt.Rows[0]["typeid"].ToString();
@@ -110,7 +109,6 @@ public partial class priretra_addpro : System.Web.UI.Page
     private void Display(string parentid, string space)
     {
         System.Data.DataTable ExdbTable;
-        ExdbTable = new System.Data.DataTable();
         string strSql;
         strSql = "Select * From DB_Productclass Where parentid =" + parentid +" and classname<>'' Order By classorder";
         ExdbTable = access.GreatDs(strSql).Tables[0];
@@ -129,7 +127,6 @@ public partial class priretra_addpro : System.Web.UI.Page
     private void Displayen(string parentid, string space)
     {
         System.Data.DataTable ExdbTable;
-        ExdbTable = new System.Data.DataTable();
         string strSql;
         strSql = "Select * From DB_Productclass Where parentid =" + parentid + " and classnameen<>'' Order By classorder";
         ExdbTable = access.GreatDs(strSql).Tables[0];
@@ -145,7 +142,6 @@ public partial class priretra_addpro : System.Web.UI.Page
     private void Displayother(string parentid, string space)
     {
         System.Data.DataTable ExdbTable;
-        ExdbTable = new System.Data.DataTable();
         string strSql;
         strSql = "Select * From DB_Productclass Where parentid =" + parentid + " and classnameother<>'' Order By classorder";
         ExdbTable = access.GreatDs(strSql).Tables[0];

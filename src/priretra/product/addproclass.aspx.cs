@@ -55,8 +55,7 @@ public partial class addproclass : System.Web.UI.Page
     private void upbind()
     {
         string Sqlt = "select top 1 * from DB_Productclass where classid=" + Convert.ToInt32(Request.QueryString["cid"]);
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(Sqlt).Tables[0];
+        DataTable dt = access.GreatDs(Sqlt).Tables[0];
 
         typeid.SelectedValue = dt.Rows[0]["parentid"].ToString();
         typeiden.SelectedValue = dt.Rows[0]["parentid"].ToString();
@@ -100,8 +99,7 @@ public partial class addproclass : System.Web.UI.Page
     {
         string Sqlt;
         Sqlt = "Select * From DB_Productclass Where parentid =" + parentid + " and classname<>'' Order By classorder";
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(Sqlt).Tables[0];
+        DataTable dt = access.GreatDs(Sqlt).Tables[0];
         if (dt.Rows.Count > 0)
         {
             foreach (DataRow dr in dt.Rows)
@@ -115,8 +113,7 @@ public partial class addproclass : System.Web.UI.Page
     {
         string Sqlt;
         Sqlt = "Select * From DB_Productclass Where parentid =" + parentid + " and classnameen<>'' Order By classorder";
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(Sqlt).Tables[0];
+        DataTable dt = access.GreatDs(Sqlt).Tables[0];
         if (dt.Rows.Count > 0)
         {
             foreach (DataRow dr in dt.Rows)
@@ -130,8 +127,7 @@ public partial class addproclass : System.Web.UI.Page
     {
         string Sqlt;
         Sqlt = "Select * From DB_Productclass Where parentid =" + parentid + " and classnameother<>'' Order By classorder";
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(Sqlt).Tables[0];
+        DataTable dt = access.GreatDs(Sqlt).Tables[0];
         if (dt.Rows.Count > 0)
         {
             foreach (DataRow dr in dt.Rows)
@@ -168,8 +164,7 @@ public partial class addproclass : System.Web.UI.Page
             {
                 string ssql;
                 ssql = "select top 1 * from DB_Productclass where classid=" + Convert.ToInt32(Request.QueryString["cid"]);
-                DataTable sdt = new DataTable();
-                sdt = access.GreatDs(ssql).Tables[0];
+                DataTable sdt = access.GreatDs(ssql).Tables[0];
                 if (sdt.Rows[0]["parentid"].ToString() != parentid)
                 {
 

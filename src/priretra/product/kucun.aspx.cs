@@ -28,8 +28,7 @@ public partial class priretra_product_kucun : System.Web.UI.Page
     private void GridViewBind(string Sqlsort)
     {
         string strSql = "select * from DB_ku order by kuorder,parts";
-        System.Data.DataTable ExdbTable = new System.Data.DataTable();
-        ExdbTable = access.GreatDs(strSql).Tables[0];
+        System.Data.DataTable ExdbTable = access.GreatDs(strSql).Tables[0];
         GridView1.DataSource = ExdbTable.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (GridView1.PageIndex + 1).ToString() + "页";
@@ -89,8 +88,7 @@ public partial class priretra_product_kucun : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow || DataControlRowType.Header == e.Row.RowType)
         {
-            CheckBox ItemSelect = new CheckBox();
-            ItemSelect = (CheckBox)e.Row.FindControl("CheckBox1");
+            CheckBox ItemSelect = (CheckBox)e.Row.FindControl("CheckBox1");
             if (ItemSelect != null)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)

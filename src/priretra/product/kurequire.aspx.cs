@@ -27,8 +27,7 @@ public partial class priretra_product_kurequire : System.Web.UI.Page
     private void GridViewBind(string Sqlsort)
     {
         string Sqlt = "select * from DB_kusearch order by updatetime desc";
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(Sqlt).Tables[0];
+        DataTable dt = access.GreatDs(Sqlt).Tables[0];
         GridView1.DataSource = dt.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (GridView1.PageIndex + 1).ToString() + "页";
@@ -90,8 +89,7 @@ public partial class priretra_product_kurequire : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.Header || e.Row.RowType == DataControlRowType.DataRow)
         {
-            CheckBox chb = new CheckBox();
-            chb = (CheckBox)e.Row.FindControl("CheckBox1");
+            CheckBox chb = (CheckBox)e.Row.FindControl("CheckBox1");
             if (chb != null)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)

@@ -44,7 +44,7 @@ public partial class proclass : System.Web.UI.Page
     private void Display(string parentid, string space)
     {
         string sqlstring;
-        DataTable dr = new DataTable();
+        DataTable dr;
         //读取DB_Productclass表，将大类的内容读取出来
         sqlstring = "Select * From DB_Productclass Where parentid =" + parentid + " Order By classorder";
         dr = access.GreatDs(sqlstring).Tables[0];
@@ -152,8 +152,7 @@ public partial class proclass : System.Web.UI.Page
                 pid = pid + re.returntype("", appid[i]);
             }
             string sql = "Select * From DB_Productclass Where classid in (" + pid + ")";
-            DataTable dt = new DataTable();
-            dt = access.GreatDs(sql).Tables[0];
+            DataTable dt = access.GreatDs(sql).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)

@@ -56,8 +56,7 @@ public partial class products : System.Web.UI.Page
         {
             strsql = "Select * From DB_Productclass Where parentid =" + parentid + " Order By classorder";
         }
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(strsql).Tables[0];
+        DataTable dt = access.GreatDs(strsql).Tables[0];
         if (dt.Rows.Count > 0)
         {
 
@@ -120,8 +119,7 @@ public partial class products : System.Web.UI.Page
 
 
 
-            CheckBox ckb = new CheckBox();
-            ckb = (CheckBox)e.Row.FindControl("CheckBox1");
+            CheckBox ckb = (CheckBox)e.Row.FindControl("CheckBox1");
             if (ckb != null)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)

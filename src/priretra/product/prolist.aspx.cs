@@ -47,8 +47,7 @@ public partial class priretra_product_prolist : System.Web.UI.Page
             if (ck.Checked == true)
             {
                 strsql = "select top 1 * from DB_Model where visible=true and isright=true";
-                DataTable dt1 = new DataTable();
-                dt1 = access.GreatDs(strsql).Tables[0];
+                DataTable dt1 = access.GreatDs(strsql).Tables[0];
                 if (dt1.Rows.Count > 0)
                 {
                     path = "/" + dt1.Rows[0]["path"].ToString() + "/";
@@ -139,8 +138,7 @@ public partial class priretra_product_prolist : System.Web.UI.Page
                 e.Row.Cells[3].Visible = false;
             }
 
-            CheckBox ckb = new CheckBox();
-            ckb = (CheckBox)e.Row.FindControl("CheckBox1");
+            CheckBox ckb = (CheckBox)e.Row.FindControl("CheckBox1");
             if (ckb != null)
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)

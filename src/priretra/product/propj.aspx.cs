@@ -60,8 +60,7 @@ public partial class priretra_product_propj : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.Header || e.Row.RowType == DataControlRowType.DataRow)
         {
-            CheckBox ck = new CheckBox();
-            ck = (CheckBox)e.Row.FindControl("CheckBox1");
+            CheckBox ck = (CheckBox)e.Row.FindControl("CheckBox1");
 
             if (ck != null)
             {

@@ -35,8 +35,7 @@ public partial class priretra_product_proxg : System.Web.UI.Page
         if (Request.QueryString["xgid"] != null)
         {
             sqlstr = "select top 1 * from DB_Productxg where xgid=" + Convert.ToInt32(Request.QueryString["xgid"]);
-            DataTable dr = new DataTable();
-            dr = access.GreatDs(sqlstr).Tables[0];
+            DataTable dr = access.GreatDs(sqlstr).Tables[0];
             if (dr.Rows.Count > 0)
             {
                 xgname.Text = dr.Rows[0]["xgname"].ToString();
@@ -77,8 +76,7 @@ public partial class priretra_product_proxg : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.Header || e.Row.RowType == DataControlRowType.DataRow)
         {
-            CheckBox ck = new CheckBox();
-            ck = (CheckBox)e.Row.FindControl("CheckBox1");
+            CheckBox ck = (CheckBox)e.Row.FindControl("CheckBox1");
 
             if (ck != null)
             {
