@@ -33,9 +33,9 @@ public partial class priretra_product_goods_adds : System.Web.UI.Page
             OleDbConnection myConn = new OleDbConnection(strCon);
             myConn.Open();
             string strCom = "select * from [Sheet1$]";
-            OleDbDataAdapter myCommand = new OleDbDataAdapter(strCom, myConn);
+            OleDbDataAdapter myAdapter = new OleDbDataAdapter(strCom, myConn);
             DataSet myDataSet = new DataSet();
-            myCommand.Fill(myDataSet, "[Sheet1$]");
+            myAdapter.Fill(myDataSet, "[Sheet1$]");
             myConn.Close();
             int rowsnum = myDataSet.Tables["[Sheet1$]"].Rows.Count;
             for (int i = 0; i < rowsnum; i++)

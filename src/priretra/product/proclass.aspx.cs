@@ -44,15 +44,15 @@ public partial class proclass : System.Web.UI.Page
     private void Display(string parentid, string space)
     {
         string sqlstring;
-        DataTable dr;
+        DataTable dt;
         //读取DB_Productclass表，将大类的内容读取出来
         sqlstring = "Select * From DB_Productclass Where parentid =" + parentid + " Order By classorder";
-        dr = access.GreatDs(sqlstring).Tables[0];
-        if (dr.Rows.Count > 0)
+        dt = access.GreatDs(sqlstring).Tables[0];
+        if (dt.Rows.Count > 0)
         {
             //若存在相应内容则将其列出
             //注意分类时的标识符，classid和parentid
-            foreach (DataRow drr in dr.Rows)
+            foreach (DataRow drr in dt.Rows)
             {
                 //若Amount的值不为0， 则对该大类已经有了下属小类
                 if (drr["Amount"].ToString() != "0")

@@ -35,12 +35,12 @@ public partial class priretra_product_proxg : System.Web.UI.Page
         if (Request.QueryString["xgid"] != null)
         {
             sqlstr = "select top 1 * from DB_Productxg where xgid=" + Convert.ToInt32(Request.QueryString["xgid"]);
-            DataTable dr = access.GreatDs(sqlstr).Tables[0];
-            if (dr.Rows.Count > 0)
+            DataTable dt = access.GreatDs(sqlstr).Tables[0];
+            if (dt.Rows.Count > 0)
             {
-                xgname.Text = dr.Rows[0]["xgname"].ToString();
-                smallpic.Text = dr.Rows[0]["smallpic"].ToString();
-                pid.Text = dr.Rows[0]["productid"].ToString();
+                xgname.Text = dt.Rows[0]["xgname"].ToString();
+                smallpic.Text = dt.Rows[0]["smallpic"].ToString();
+                pid.Text = dt.Rows[0]["productid"].ToString();
             }
             sqlstr = "select * from DB_Productxg where productid=" + Convert.ToInt32(pid.Text == "" ? "0" : pid.Text) + "";
         }
